@@ -27,7 +27,7 @@ public partial class RMScript : RandomMap
     {
 
         bool bIsRepeat = VariableGet("IsREPEAT", false);
-        bool bIsElite = VariableGet("bIsELITE", false);
+        bool bIsElite = VariableGet("IsELITE", false);
         bool bIsLegendary = VariableGet("IsLEGENDARY", false);
 
         Info("MAP SETTINGS: bIsREPEAT:[" + bIsRepeat + "], bIsELITE:[" + bIsElite + "], bIsLEGENDARY:[" + bIsLegendary + "], region:[" + region + "]");
@@ -44,7 +44,7 @@ public partial class RMScript : RandomMap
         // Co-op setup, the extra co-op waves and the larger army sizes all hinge on whether this
         // slot is human.
         bool bIsPlayer6Human = IsPlayerHuman(_coopPlayerId);
-        if (bIsPlayer6Human)
+        if (!bIsPlayer6Human)
         {
             Info("PLAYER INFO: MainPlayerID:[" + _mainPlayerId + "]");
         } else {
@@ -103,8 +103,8 @@ public partial class RMScript : RandomMap
             {
                 UtilsCT_ModifyUnitHealth(2, wall, 30000f, 0);
             }
-            UtilsCT_ModifyUnitHealth(2, _player4InfBuilding, 25000f, 0);
-            UtilsCT_ModifyUnitHealth(2, _player4ArcBuilding, 25000f, 0);
+            UtilsCT_ModifyUnitHealth(2, _player2InfBuilding, 25000f, 0);
+            UtilsCT_ModifyUnitHealth(2, _player2ArcBuilding, 25000f, 0);
             // cav melee dps
             UtilsCT_ModifyUnitHealth(8, "Gr_Cav_Hippikon", 3000f, 0);
 

@@ -9,20 +9,22 @@ public partial class RMScript : RandomMap
     // them through patrolLocs; numOfLoop waves, loopInterval apart.
     private void UtilsWA_ConditionalSpawnPatrol(float delay, int playerId, List<UnitDataSet> unitData, int numOfLoop, float loopInterval, Action<int> conditions, List<string> spawnLocs, List<string> patrolLocs)
     {
-        for (int loop = 0; loop < numOfLoop; loop++)
-        {
-            int armyNum = CreateWaveTrigger("Patrol", delay + loop * loopInterval, 0, playerId, unitData, conditions, spawnLocs[RandomMap.RandInt(0, spawnLocs.Count - 1)]);
-            TriggerEffect_ArmyPatrol(playerId, armyNum, patrolLocs);
-        }
+        CreatePatrolTriggers("Patrol", numOfLoop, delay, loopInterval, 0, playerId, unitData, conditions, spawnLocs, patrolLocs);
     }
 
     // The same wave, repeating every loopInterval while the conditions hold; it grows by one
     // group every upToDelay, up to upTo groups.
     private void UtilsWA_ConditionalSpawnPatrolLoop(float delay, int playerId, List<UnitDataSet> unitData, int upTo, float upToDelay, Action<int> conditions, List<string> spawnLocs, List<string> patrolLocs, float loopInterval)
     {
-        for (int group = 0; group < upTo; group++)
+        CreatePatrolTriggers("PatrolLoop", upTo, delay, upToDelay, loopInterval, playerId, unitData, conditions, spawnLocs, patrolLocs);
+    }
+
+    // count patrol triggers, the first after delay and each next one step later.
+    private void CreatePatrolTriggers(string kind, int count, float delay, float step, float loopInterval, int playerId, List<UnitDataSet> unitData, Action<int> conditions, List<string> spawnLocs, List<string> patrolLocs)
+    {
+        for (int i = 0; i < count; i++)
         {
-            int armyNum = CreateWaveTrigger("PatrolLoop", delay + group * upToDelay, loopInterval, playerId, unitData, conditions, spawnLocs[RandomMap.RandInt(0, spawnLocs.Count - 1)]);
+            int armyNum = CreateWaveTrigger(kind, delay + i * step, loopInterval, playerId, unitData, conditions, spawnLocs[RandomMap.RandInt(0, spawnLocs.Count - 1)]);
             TriggerEffect_ArmyPatrol(playerId, armyNum, patrolLocs);
         }
     }

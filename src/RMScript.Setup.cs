@@ -10,7 +10,7 @@ public partial class RMScript : RandomMap
         PostInitSetup();
 
         BuffPlayer7();
-        // Palintonon protection for each human player, as Sprawns registers its protect-area waves.
+        // Palintonon protection for each human player, as Spawns registers its protect-area waves.
         ProtectFromPalins(_mainPlayerId);
         if (IsPlayerHuman(_coopPlayerId))
         {

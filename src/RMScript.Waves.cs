@@ -31,12 +31,12 @@ public partial class RMScript : RandomMap
 
     // Once, after delay, when the conditions hold: spawns the units and sends them to attack
     // target; a null target leaves the attack to the player's AI.
-    private void UtilsAA_ConditionnalSpawnAIAttack(float delay, int playerId, List<UnitDataSet> unitData, Action<int> conditions, string spawnLoc, string target)
+    private void UtilsAA_ConditionalSpawnAIAttack(float delay, int playerId, List<UnitDataSet> unitData, Action<int> conditions, string spawnLoc, string target)
     {
         TriggerEffect_ArmyAttack(playerId, CreateWaveTrigger("Attack", delay, 0, playerId, unitData, conditions, spawnLoc), target);
     }
 
-    private void UtilsAA_ConditionnalSpawnAIAttackLoop(float delay, int playerId, List<UnitDataSet> unitData, Action<int> conditions, float loopInterval, string spawnLoc, string target)
+    private void UtilsAA_ConditionalSpawnAIAttackLoop(float delay, int playerId, List<UnitDataSet> unitData, Action<int> conditions, float loopInterval, string spawnLoc, string target)
     {
         TriggerEffect_ArmyAttack(playerId, CreateWaveTrigger("AttackLoop", delay, loopInterval, playerId, unitData, conditions, spawnLoc), target);
     }

@@ -163,7 +163,7 @@ public partial class RMScript : RandomMap
 
         // Runs after all setup above, so building names, areas and _coopPlayerId are already
         // filled in when the wave triggers read them.
-        Sprawns(bIsRepeat, bIsElite, bIsLegendary, bIsPlayer6Human);
+        Spawns(bIsRepeat, bIsElite, bIsLegendary, bIsPlayer6Human);
 
 
     }
@@ -185,7 +185,7 @@ public partial class RMScript : RandomMap
     }
 
 
-    private void Sprawns(bool bIsRepeat, bool bIsElite, bool bIsLegendary, bool bIsCoop)
+    private void Spawns(bool bIsRepeat, bool bIsElite, bool bIsLegendary, bool bIsCoop)
     {
 
         List<string> defaultPatrolLocList = new List<string>
@@ -404,7 +404,7 @@ public partial class RMScript : RandomMap
 
     private void Player2ExtraArmy(List<UnitDataSet> unitDataSets)
     {
-        UtilsAA_ConditionnalSpawnAIAttack
+        UtilsAA_ConditionalSpawnAIAttack
         (
             10,
             2,
@@ -423,7 +423,7 @@ public partial class RMScript : RandomMap
 
     private void Player2ExtraArmy(List<UnitDataSet> unitDataSets, string requiredBuilding)
     {
-        UtilsAA_ConditionnalSpawnAIAttackLoop
+        UtilsAA_ConditionalSpawnAIAttackLoop
         (
             60,
             2,
@@ -447,7 +447,7 @@ public partial class RMScript : RandomMap
 
     private void ProtectAreaPlayer4SpawnArmy(List<UnitDataSet> unitDataSets, int minPlayerUnitCountInArea, string requiredBuilding, int playerId)
     {
-        UtilsAA_ConditionnalSpawnAIAttackLoop
+        UtilsAA_ConditionalSpawnAIAttackLoop
         (
             60,
             4,

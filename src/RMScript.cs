@@ -43,8 +43,8 @@ public partial class RMScript : RandomMap
 
         // Co-op setup, the extra co-op waves and the larger army sizes all hinge on whether this
         // slot is human.
-        bool bIsPlayer6Human = IsPlayerHuman(_coopPlayerId);
-        if (!bIsPlayer6Human)
+        bool bIsCoopPlayerHuman = IsPlayerHuman(_coopPlayerId);
+        if (!bIsCoopPlayerHuman)
         {
             Info("PLAYER INFO: MainPlayerID:[" + _mainPlayerId + "]");
         } else {
@@ -127,7 +127,7 @@ public partial class RMScript : RandomMap
         }
 
 
-        if (bIsPlayer6Human)
+        if (bIsCoopPlayerHuman)
         {
             CreateTrigger("CoopVillagers", true, true, false, 4, false, false);
 
@@ -163,7 +163,7 @@ public partial class RMScript : RandomMap
 
         // Runs after all setup above, so building names, areas and _coopPlayerId are already
         // filled in when the wave triggers read them.
-        Spawns(bIsRepeat, bIsElite, bIsLegendary, bIsPlayer6Human);
+        Spawns(bIsRepeat, bIsElite, bIsLegendary, bIsCoopPlayerHuman);
 
 
     }

@@ -96,10 +96,9 @@ public partial class RMScript : RandomMap
             UtilsCT_ModifyUnitHealth(4, _player4ArcBuilding, 25000f, 0);
 
             // make p2 stronger
-            List<string> wallList = UtilsCH_GetListOfWalls(2);
             // Every player 2 wall type gets the same health value, whatever the length of the
             // list.
-            foreach (string wall in wallList)
+            foreach (string wall in UtilsCH_GetListOfWalls(2))
             {
                 UtilsCT_ModifyUnitHealth(2, wall, 30000f, 0);
             }
